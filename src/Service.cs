@@ -1,0 +1,9 @@
+namespace Velrato.Services.Interfaces
+{
+	public abstract class Service
+	{
+		public virtual void DoSetup()
+		{
+		}
+	}
+}
