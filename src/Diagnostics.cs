@@ -44,20 +44,20 @@ namespace Velrato.Diagnostics
 		public const int ERROR = 1000;
 		public const int WARNING = 100;
 
-		public void ArgumentNotNull(object name, string argsName)
+		public void ArgumentNotNull(object value, string argsName)
 		{
 			// Empty strings are rejected like null, so "" throws ArgumentNullException too,
 			// without the stack trace dump.
-			if (name is string)
+			if (value is string)
 			{
-				if (String.IsNullOrEmpty (name as string))
+				if (String.IsNullOrEmpty (value as string))
 				{
 					Logger.WriteError("ArgumentNotNull: " + argsName);
 					throw new ArgumentNullException(argsName);
 				}
 			}
 			
-			if (name == null)
+			if (value == null)
 			{
 				Logger.WriteDebug(new StackTrace().GetFrames().Select(f => f + "\n").ToArray().Aggregate((f,g) => f + g));
 				Logger.WriteError("ArgumentNotNull: " + argsName);

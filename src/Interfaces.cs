@@ -7,7 +7,7 @@ namespace Velrato.Diagnostics.Interfaces
 
 	public interface ICheckerService
 	{
-		void ArgumentNotNull(object name, string argsName);
+		void ArgumentNotNull(object value, string argsName);
 		void AssertException(bool condition, string message);
 		void AssertWarning(bool condition, string message);
 		void AssertDebug(bool condition, string message);
